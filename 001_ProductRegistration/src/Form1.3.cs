@@ -11,6 +11,8 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Xml;
+using Atalasoft.Imaging;
+using DotImageActivationWizard;
 using Gui;
 using Gui.Wizard;
 using ProductActivationWizard;

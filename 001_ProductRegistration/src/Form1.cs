@@ -166,6 +166,8 @@ namespace ProductRegistration
         [DllImport("Kernel32.dll", EntryPoint = "GetDriveType", CharSet = CharSet.Auto, SetLastError = true)]
         private static extern uint GetDriveType(string lpRootPathName);
 
+        private const uint DRIVE_FIXED = 3;
+
         public Form1(string productInstallation, string productVersion)
         {
             InitializeComponent();

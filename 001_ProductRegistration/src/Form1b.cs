@@ -6,8 +6,6 @@ using System.Web.Services.Description;
 using System.Xml.Serialization;
 using System.Windows.Forms;
 using ProductActivationWizard.Diagnostics;
-using ProductRegistration.RegistrationServices;
-using ProductRegistration.DeactivateLicenseService;
 using System.Xml.Xsl;
 
 namespace ProductRegistration {
