@@ -455,6 +455,7 @@ namespace ProductRegistration {
                     lblInfo.Text = ex.Message;
                     panelInformation.Visible = true;
                     e.Page = pageProxy;
+                    return;
                 }
             }
             if(optActivateFile.Checked) {

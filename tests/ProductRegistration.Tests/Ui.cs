@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Gui.Wizard;
 using Xunit;
@@ -42,6 +43,14 @@ namespace ProductRegistration.Tests
         public static void Click(Control root, string name)
         {
             Find<Button>(root, name).PerformClick();
+        }
+
+        /// <summary>Types the text into the box: the form's handlers listen for the key going up.</summary>
+        public static void Type(Control root, string name, string text)
+        {
+            TextBox box = Find<TextBox>(root, name);
+            box.Text = text;
+            typeof(Control).GetMethod("OnKeyUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new KeyEventArgs(Keys.End) });
         }
 
         public static string Page(Control root)
@@ -104,6 +113,12 @@ namespace ProductRegistration.Tests
                 check(dialog);
                 dialog.AcceptButton.PerformClick();
             };
+        }
+
+        /// <summary>The text of one of Mono's message boxes.</summary>
+        public static string Message(Form box)
+        {
+            return (string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box);
         }
 
         /// <summary>An answer that types a file name into a file dialog and accepts it.</summary>
