@@ -558,7 +558,7 @@ namespace ProductRegistration {
             listLicenseFiles.Items.Clear();
 
             // this will add all folders that come off the 'current' drives
-            foreach(string drive in listDrives.Items) {
+            foreach(string drive in listDrives.CheckedItems) {
                 FindLocalLicenseFiles(drive);
             }
             progressLicenseSearch.Minimum = 0;

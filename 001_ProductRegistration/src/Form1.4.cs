@@ -19,10 +19,9 @@ namespace ProductRegistration {
                     if (li.Checked && File.Exists(li.Text)) {
                         Log.LogInfo("Deleting license file: " + li.Text);
                         File.Delete(li.Text);
+                        // Only the files deleted leave the list; the ones the user kept stay in it.
+                        toRemove.Add(li);
                     }
-                    // Every item is queued for removal, checked or not; only checked items that
-                    // exist on disk are deleted.
-                    toRemove.Add(li);
                 }
                 // Items are removed in a second pass because removing from Items while enumerating
                 // it in the first loop would throw. If a delete throws, the catch skips this pass,
