@@ -17,7 +17,7 @@ namespace ProductRegistration.Tests
             return drive;
         }
 
-        /// <summary>The search page, with this machine's drives unchecked.</summary>
+        /// <summary>The search page, from the action page.</summary>
         private static Form1 SearchPage()
         {
             Form1 form = Ui.ActionPage();
@@ -62,13 +62,14 @@ namespace ProductRegistration.Tests
                 Assert.Empty(list.CheckedItems);
                 menu.MenuItems[0].PerformClick();
                 Assert.Equal(2, list.CheckedItems.Count);
+                menu.MenuItems[3].PerformClick();
+                Assert.Empty(Listed(form));
+                Assert.All(files, file => Assert.True(File.Exists(file)));
+
+                search.PerformClick();
                 Ui.Click(form, "btnDeleteLicenseFiles");
                 Assert.Empty(Listed(form));
                 Assert.DoesNotContain(files, File.Exists);
-
-                search.PerformClick();
-                menu.MenuItems[3].PerformClick();
-                Assert.Empty(Listed(form));
                 Ui.Click(form, "btnNext");
                 Assert.Equal("pageRequestOrActivate", Ui.Page(form));
                 Ui.Click(form, "btnNext");
@@ -76,7 +77,7 @@ namespace ProductRegistration.Tests
                 Assert.Equal("pageRequestOrActivate", Ui.Page(form));
             }
         }
-    
+
         [Fact]
         public void UncheckedDrivesAreNotSearchedAndUncheckedFilesStay()
         {
