@@ -18,21 +18,12 @@ namespace ProductRegistration.Tests
             return path;
         }
 
-        /// <summary>The activation file page, from the action page.</summary>
-        private static Form1 FilePage()
-        {
-            Form1 form = Ui.ActionPage();
-            Ui.Find<RadioButton>(form, "optActivateFile").Checked = true;
-            Ui.Click(form, "btnNext");
-            return form;
-        }
-
         [Fact]
         public void ActivationFileIsRefusedByTheLicenseServer()
         {
             string path = Write("AtalasoftActivationFile_DotImage.xml", ActivationFile);
             using (new RefusingLicenseServer(8088))
-            using (Form1 form = FilePage())
+            using (Form1 form = Ui.OptionPage("optActivateFile"))
             {
                 Assert.False(Ui.Find<Wizard>(form, "wizard1").NextEnabled);
                 Ui.WithDialogs(() => Ui.Click(form, "btnBrowse"), Ui.FileName(path));
@@ -47,7 +38,7 @@ namespace ProductRegistration.Tests
         [Fact]
         public void OnlyOfflineActivationFilesAreSentAndOnlyWhileTheServiceAnswers()
         {
-            using (Form1 form = FilePage())
+            using (Form1 form = Ui.OptionPage("optActivateFile"))
             {
                 TextBox box = Ui.Find<TextBox>(form, "txtActivationFile");
                 using (new RefusingLicenseServer(8088))

@@ -18,8 +18,7 @@ namespace ProductRegistration.Tests
                 Assert.Equal(GlobalResources.GetString("HEADERLOGINEVAL"), Ui.Find<Header>(form, "headerLogin").Description);
                 Assert.False(Ui.Find<Wizard>(form, "wizard1").NextEnabled);
 
-                Ui.Type(form, "txtEmail", "user@example.com");
-                Ui.Type(form, "txtPassword", "secret");
+                Ui.SignIn(form);
                 Ui.Click(form, "btnNext");
 
                 Assert.Equal("pageLogin", Ui.Page(form));

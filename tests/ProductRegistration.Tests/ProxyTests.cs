@@ -26,8 +26,7 @@ namespace ProductRegistration.Tests
                     Ui.Click(form, "btnNext");
 
                     Assert.Equal("pageLogin", Ui.Page(form));
-                    Ui.Type(form, "txtEmail", "user@example.com");
-                    Ui.Type(form, "txtPassword", "secret");
+                    Ui.SignIn(form);
                     Ui.Click(form, "btnNext");
                     Assert.Equal("The licence server refuses GetEvaluationLicense_v5.", Ui.Find<Control>(form, "lblInfo").Text);
                 }

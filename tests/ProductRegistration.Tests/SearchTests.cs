@@ -17,15 +17,6 @@ namespace ProductRegistration.Tests
             return drive;
         }
 
-        /// <summary>The search page, from the action page.</summary>
-        private static Form1 SearchPage()
-        {
-            Form1 form = Ui.ActionPage();
-            Ui.Find<RadioButton>(form, "optSearchForLicenses").Checked = true;
-            Ui.Click(form, "btnNext");
-            return form;
-        }
-
         private static void Uncheck(CheckedListBox drives)
         {
             for (int i = 0; i < drives.Items.Count; i++)
@@ -42,7 +33,7 @@ namespace ProductRegistration.Tests
         {
             string drive = Drive("drive");
             string[] files = { Path.Combine(drive, "Atalasoft.dotImage.lic"), Path.Combine(drive, "bin", "Atalasoft.DotTwain.lic") };
-            using (Form1 form = SearchPage())
+            using (Form1 form = Ui.OptionPage("optSearchForLicenses"))
             {
                 CheckedListBox drives = Ui.Find<CheckedListBox>(form, "listDrives");
                 Assert.Contains("/", drives.CheckedItems.Cast<string>());
@@ -83,7 +74,7 @@ namespace ProductRegistration.Tests
         {
             string searched = Drive("searched"), skipped = Drive("skipped");
             string kept = Path.Combine(searched, "bin", "Atalasoft.DotTwain.lic");
-            using (Form1 form = SearchPage())
+            using (Form1 form = Ui.OptionPage("optSearchForLicenses"))
             {
                 CheckedListBox drives = Ui.Find<CheckedListBox>(form, "listDrives");
                 Uncheck(drives);

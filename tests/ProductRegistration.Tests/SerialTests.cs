@@ -15,18 +15,10 @@ namespace ProductRegistration.Tests
         /// <summary>From the action page to the login page with the serial numbers entered.</summary>
         private static Form1 Login(string serials)
         {
-            Form1 form = Ui.ActionPage();
-            Ui.Find<RadioButton>(form, "optActivateSerialNumber").Checked = true;
-            Ui.Click(form, "btnNext");
+            Form1 form = Ui.OptionPage("optActivateSerialNumber");
             Ui.Find<TextBox>(form, "txtSerialNumber").Text = serials;
             Ui.Click(form, "btnNext");
             return form;
-        }
-
-        private static void SignIn(Form1 form)
-        {
-            Ui.Type(form, "txtEmail", "user@example.com");
-            Ui.Type(form, "txtPassword", "secret");
         }
 
         [Fact]
@@ -36,7 +28,7 @@ namespace ProductRegistration.Tests
             using (Form1 form = Login(Serials))
             {
                 Assert.Equal("pageLogin", Ui.Page(form));
-                SignIn(form);
+                Ui.SignIn(form);
                 Ui.Click(form, "btnNext");
 
                 Assert.Equal("pageLogin", Ui.Page(form));
@@ -48,10 +40,8 @@ namespace ProductRegistration.Tests
         public void SerialPageKeepsWhatCannotBeActivated()
         {
             using (new RefusingLicenseServer(8088))
-            using (Form1 form = Ui.ActionPage())
+            using (Form1 form = Ui.OptionPage("optActivateSerialNumber"))
             {
-                Ui.Find<RadioButton>(form, "optActivateSerialNumber").Checked = true;
-                Ui.Click(form, "btnNext");
                 string[] answers = new[] { "", "DID2-0000-1111-2222-3333", "DIDX2-0000-1111-2222-3333\r\nDID2-0000-1111-2222-3333" }.Select(serials =>
                 {
                     Ui.Find<TextBox>(form, "txtSerialNumber").Text = serials;
@@ -70,7 +60,7 @@ namespace ProductRegistration.Tests
             string[] files = { Path.Combine(folder, "first.xml"), Path.Combine(folder, "second.xml") };
             using (Form1 form = Login(Serials))
             {
-                SignIn(form);
+                Ui.SignIn(form);
                 Ui.WithDialogs(() => Ui.Click(form, "btnNext"),
                     Ui.Accept(box => Assert.Equal(GlobalResources.GetString("NOCONNECTION3"), Ui.Message(box))),
                     Ui.FileName(files[0]),
@@ -100,7 +90,7 @@ namespace ProductRegistration.Tests
                 Ui.Find<TextBox>(form, "txtIP").Text = "203.0.113.5";
                 Ui.Find<TextBox>(form, "txtServerName").Text = "web01";
                 Ui.Click(form, "btnNext");
-                SignIn(form);
+                Ui.SignIn(form);
                 Ui.WithDialogs(() => Ui.Click(form, "btnNext"), Ui.Accept(box => { }), Ui.FileName(file));
 
                 Assert.Equal("pageActivateComplete", Ui.Page(form));

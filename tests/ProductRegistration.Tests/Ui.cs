@@ -67,6 +67,22 @@ namespace ProductRegistration.Tests
             return form;
         }
 
+        /// <summary>The page of one of the action page's options, chosen with Next.</summary>
+        public static Form1 OptionPage(string option)
+        {
+            Form1 form = ActionPage();
+            Find<RadioButton>(form, option).Checked = true;
+            Click(form, "btnNext");
+            return form;
+        }
+
+        /// <summary>Types an email and a password into the login page.</summary>
+        public static void SignIn(Form1 form)
+        {
+            Type(form, "txtEmail", "user@example.com");
+            Type(form, "txtPassword", "secret");
+        }
+
         /// <summary>
         /// Runs the action while a timer hands each modal dialog that opens, in turn, to the next answer;
         /// fails when a dialog has no answer left or an answer was not used.
