@@ -104,12 +104,12 @@ namespace Gui.Wizard
 
         public void Next()
         {
-            Move(true);
+            Step(true);
         }
 
         public void Back()
         {
-            Move(false);
+            Step(false);
         }
 
         /// <summary>Shows the page and raises its ShowFromNext, with no close event on the page left.</summary>
@@ -123,7 +123,7 @@ namespace Gui.Wizard
         /// Raises the current page's close event with the neighbouring page in <see cref="Pages"/> preset;
         /// the page the handler leaves in the event is shown, unless it is the current one.
         /// </summary>
-        private void Move(bool forward)
+        private void Step(bool forward)
         {
             WizardPage current = Page;
             int index = Pages.IndexOf(current) + (forward ? 1 : -1);
