@@ -263,7 +263,7 @@ namespace ProductRegistration {
                             wizard1.Page == pageLogin ? txtEmail.Text : txtEmail.Text;
                         string url = "http://www.activation-portal.example/portal/emailpassword.aspx";
                         if (email.Length > 0) {
-                            url += "?emailaddress=" + email;
+                            url += "?emailaddress=" + Uri.EscapeDataString(email);
                         }
                         SetInfoUrl(GlobalResources.GetString("INCORRECTPASSWORD"), url, false);
                     } else {
@@ -622,7 +622,7 @@ namespace ProductRegistration {
             string email = wizard1.Page == pageLogin ? txtEmail.Text : txtEmail.Text;
             string url = "http://www.activation-portal.example/portal/emailpassword.aspx";
             if (email.Length > 0) {
-                url += "?emailaddress=" + email;
+                url += "?emailaddress=" + Uri.EscapeDataString(email);
             }
             Process.Start(url);
         }

@@ -195,7 +195,7 @@ namespace ProductRegistration {
                     xmlTextWriter.Flush();
                     xmlTextWriter.Close();
                     sww.Close();
-                    byte[] myByte = System.Text.Encoding.Default.GetBytes(sb.ToString());
+                    byte[] myByte = System.Text.Encoding.UTF8.GetBytes(sb.ToString());
                     FileStream fs = new FileStream(dialog.FileName, FileMode.Create, FileAccess.Write, FileShare.Write);
                     fs.Write(myByte, 0, myByte.Length);
                     fs.Close();

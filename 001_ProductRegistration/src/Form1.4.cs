@@ -188,6 +188,7 @@ namespace ProductRegistration {
 
         private void pageEvalComplete_ShowFromNext(object sender, System.EventArgs e) {
             evalSummaryListView.View = View.List;
+            evalSummaryListView.Items.Clear();
 
             foreach(string s in EvalOptions){
                 evalSummaryListView.Items.Add(new ListViewItem(s.ToString()));

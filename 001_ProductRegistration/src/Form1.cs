@@ -504,10 +504,12 @@ namespace ProductRegistration
                     int x;
                     string num;
 
-                    str = new FileStream(this.txtActivationFile.Text,
-                        FileMode.Open, FileAccess.Read, FileShare.Read);
-                    keyBuffer = new byte[str.Length];
-                    str.Read(keyBuffer, 0, keyBuffer.Length);
+                    using (str = new FileStream(this.txtActivationFile.Text,
+                        FileMode.Open, FileAccess.Read, FileShare.Read))
+                    {
+                        keyBuffer = new byte[str.Length];
+                        str.Read(keyBuffer, 0, keyBuffer.Length);
+                    }
                     keyString = new StringBuilder();
 
                     for (x = 0; x < keyBuffer.Length; x++)

@@ -61,6 +61,7 @@ namespace ProductRegistration.Tests
             using (Form1 form = Login(Serials))
             {
                 Ui.SignIn(form);
+                Ui.Type(form, "txtEmail", "jürgen@example.com");
                 Ui.WithDialogs(() => Ui.Click(form, "btnNext"),
                     Ui.Accept(box => Assert.Equal(GlobalResources.GetString("NOCONNECTION3"), Ui.Message(box))),
                     Ui.FileName(files[0]),
@@ -75,7 +76,7 @@ namespace ProductRegistration.Tests
             Assert.Equal("AtalasoftOfflineActivationFile", file.Name.LocalName);
             Assert.Equal(new[] { "ActivationVersion", "Email", "EncPassword", "SerialNumber", "MachineID", "MachineName", "UserName", "Version" },
                 file.Elements().Select(element => element.Name.LocalName));
-            Assert.Equal(new[] { "user@example.com", "BARD-4444-5555-6666-7777", "20" },
+            Assert.Equal(new[] { "jürgen@example.com", "BARD-4444-5555-6666-7777", "20" },
                 new[] { "Email", "SerialNumber", "Version" }.Select(name => (string)file.Element(name)));
         }
     
