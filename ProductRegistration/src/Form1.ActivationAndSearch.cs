@@ -307,8 +307,8 @@ namespace ProductRegistration {
         private bool ActivateSerial(string serial, string email, string password) {
             Log.LogVerbose("Attempting to activate serial number(s)");
             ProductActivationWizard.com.atalasoft.ProductRegistrationInfo reg = _activateClient.GetRegInfo(serial, (numLicenseVersion.Value < 5));
-            string dec = numLicenseVersion.Value.ToString(CultureInfo.InvariantCulture).Contains(".") ? (numLicenseVersion.Value.ToString(CultureInfo.InvariantCulture)) : (numLicenseVersion.Value.ToString(CultureInfo.InvariantCulture) + ".0");
-            string[] splitvalue = dec.Split('.');
+            string requestedVersion = numLicenseVersion.Value.ToString(CultureInfo.InvariantCulture).Contains(".") ? (numLicenseVersion.Value.ToString(CultureInfo.InvariantCulture)) : (numLicenseVersion.Value.ToString(CultureInfo.InvariantCulture) + ".0");
+            string[] splitvalue = requestedVersion.Split('.');
             reg.Version.Major = Convert.ToInt32(splitvalue[0]);
             reg.Version.Minor = Convert.ToInt32(splitvalue[1]);
 
@@ -336,7 +336,7 @@ namespace ProductRegistration {
             }
             string assemblyName = GetTokenValueFromXML(license,"Assembly");
             string version = GetTokenValueFromXML(license, "Version");
-            if(!version.Equals(dec)) {
+            if(!version.Equals(requestedVersion)) {
                 string prodName = (serial == null) ? "DotImage Photo" : GetProductNameFromSerial(serial, true);
                 Log.LogWarning("Requested license version for " + prodName + " could not be retrieved, license version "
                     + version + " was provided instead");
@@ -493,12 +493,12 @@ namespace ProductRegistration {
                 }
                 numLicenseVersion.Value = dec;
             }
-            string bookmarkLoc = _activateClient.GetLicenseFileLocationFolder("DotImage", rVersion, false) + "\\Atalasoft.dotImage.lic";
-            if(bookmarkLoc == null || !File.Exists(bookmarkLoc)) {
-                bookmarkLoc = licFile;
+            string licenseFileLocation = _activateClient.GetLicenseFileLocationFolder("DotImage", rVersion, false) + "\\Atalasoft.dotImage.lic";
+            if(licenseFileLocation == null || !File.Exists(licenseFileLocation)) {
+                licenseFileLocation = licFile;
             }
-            if (bookmarkLoc != null && File.Exists(bookmarkLoc)) {
-                XmlTextReader xtr = new XmlTextReader(bookmarkLoc);
+            if (licenseFileLocation != null && File.Exists(licenseFileLocation)) {
+                XmlTextReader xtr = new XmlTextReader(licenseFileLocation);
                 xtr.XmlResolver = null;
                 while (xtr.Read()) {
                     if (xtr.LocalName == "Flag") {

@@ -732,7 +732,7 @@ namespace ProductRegistration
 			this.passwordConfirmTextBox.PasswordChar = '*';
 			this.passwordConfirmTextBox.Size = new System.Drawing.Size(160, 21);
 			this.passwordConfirmTextBox.TabIndex = 2;
-			this.passwordConfirmTextBox.TextChanged += new System.EventHandler(this.textBox1_TextChanged);
+			this.passwordConfirmTextBox.TextChanged += new System.EventHandler(this.passwordConfirmTextBox_TextChanged);
 			// 
 			// passwordConfirmLabel
 			// 

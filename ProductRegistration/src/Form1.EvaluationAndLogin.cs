@@ -377,7 +377,7 @@ namespace ProductRegistration {
             NameValueObject pdfReader = new NameValueObject("DotImage PDF Reader", "PRS2", "", DotImageEdition.Photo);
             // PDF Reader and PDF Reader with Text Extraction share the ID PRS2. They differ only
             // by the flag string.
-            NameValueObject pdfTExtractor = new NameValueObject("DotImage PDF Reader w/ Text Extraction", "PRS2", "TextExtract,on", DotImageEdition.Photo);
+            NameValueObject pdfTextExtractor = new NameValueObject("DotImage PDF Reader w/ Text Extraction", "PRS2", "TextExtract,on", DotImageEdition.Photo);
             NameValueObject ocr = new NameValueObject("DotImage OCR Module", "OCRM", "", DotImageEdition.Document);
             // All OCR entries share the ID OCRM. The engine or add-on is selected by the flag
             // string.
@@ -395,9 +395,9 @@ namespace ProductRegistration {
             NameValueObject javaWingscanVrs = new NameValueObject("Java WingScan VRS", "JWSX2", "VRS", DotImageEdition.None);
             NameValueObject javaBarcode39 = new NameValueObject("Java Barcode Reader Code39", "JASX2",
                                                                     "", DotImageEdition.None);
-            NameValueObject javaBarcode1 = new NameValueObject("Java Barcode Reader 1-D and 2-D", "JADX2",
+            NameValueObject javaBarcode1D2D = new NameValueObject("Java Barcode Reader 1-D and 2-D", "JADX2",
                                                                "", DotImageEdition.None);
-            NameValueObject javaBarcode2 = new NameValueObject("Java Barcode Reader 1-D", "JAPX2",
+            NameValueObject javaBarcode1D = new NameValueObject("Java Barcode Reader 1-D", "JAPX2",
                                                                "", DotImageEdition.None);
             NameValueObject javaDotPdf = new NameValueObject("JoltPdf (Generation and Manipulation)", "JPF2", "", DotImageEdition.None);
             NameValueObject javaPdfEncoder = new NameValueObject("Java Pdf Encoder", "JPE2", "", DotImageEdition.None);
@@ -430,8 +430,8 @@ namespace ProductRegistration {
             SetListViewItemTag(jolt, "WingScan", javaWingscan, _isJoltImage);
             SetListViewItemTag(jolt, "WingScan VRS", javaWingscanVrs, _isJoltImage);
             SetListViewItemTag(jolt, "Barcode Reader Code39", javaBarcode39, _isJoltImage);
-            SetListViewItemTag(jolt, "Barcode Reader 1-D and 2-D", javaBarcode1, _isJoltImage);
-            SetListViewItemTag(jolt, "Barcode Reader 1-D", javaBarcode2, _isJoltImage);
+            SetListViewItemTag(jolt, "Barcode Reader 1-D and 2-D", javaBarcode1D2D, _isJoltImage);
+            SetListViewItemTag(jolt, "Barcode Reader 1-D", javaBarcode1D, _isJoltImage);
             SetListViewItemTag(jolt, "JoltImage Tesseract OCR", joltOcr, _isJoltImage);
             SetListViewItemTag(jolt, "Java Pdf Encoder", javaPdfEncoder, _isJoltImage);
             SetListViewItemTag(jolt, "JoltPdf (Generation and Manipulation)", javaDotPdf, _isJoltImage);
@@ -450,7 +450,7 @@ namespace ProductRegistration {
             SetListViewItemTag(codec, "JBIG2", jbig2, !_isJoltImage);
             SetListViewItemTag(codec, "JPEG2000", jpeg2, !_isJoltImage);
             SetListViewItemTag(codec, "PDF", pdfReader, !_isJoltImage);
-            SetListViewItemTag(codec, "PDF with Text Extraction", pdfTExtractor, !_isJoltImage);
+            SetListViewItemTag(codec, "PDF with Text Extraction", pdfTextExtractor, !_isJoltImage);
             SetListViewItemTag(codec, "Word", wordReader, !_isJoltImage);
             SetListViewItemTag(codec, "DotImage Office Reader", officeReader, !_isJoltImage);
             // Within the Codecs group, only the Java Office Reader is kept for JoltImage. Every
@@ -643,13 +643,13 @@ namespace ProductRegistration {
         private string GetProductNameFromSerial(string serial, bool nameOnly) {
             // Codes are matched in upper case, so lower-case serials map the same way.
             serial = serial.ToUpper(CultureInfo.InvariantCulture);
-            string twoOrThreeChars = "";
+            string serialPrefix = "";
             int dashIndex = serial.IndexOf("-");
             // With no dash, or with a dash in the first position, the prefix stays empty and the
             // method returns "".
             if (dashIndex > 0)
-                twoOrThreeChars = serial.Substring(0, dashIndex);
-            switch (twoOrThreeChars) {
+                serialPrefix = serial.Substring(0, dashIndex);
+            switch (serialPrefix) {
                 case "DAS1":
                 case "DASX1":
                     return "DotAnnotate";

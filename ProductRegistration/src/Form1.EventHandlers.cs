@@ -332,7 +332,7 @@ namespace ProductRegistration {
             }
         }
 
-        private void textBox1_TextChanged(object sender, System.EventArgs e) {
+        private void passwordConfirmTextBox_TextChanged(object sender, System.EventArgs e) {
             passwordConfirmLabel.ForeColor = String.IsNullOrEmpty(passwordConfirmTextBox.Text) ? Color.Red : Color.Black;
 
             // This repeats the password box's logic, so editing either box re-checks the pair.

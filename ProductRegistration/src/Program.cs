@@ -16,12 +16,12 @@ namespace ProductRegistration
             // as they are and no log file is opened.
             if (Log.Source.Listeners.Count > 0)
                 return;
-            var myDocumentsDirectory = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData), "Atalasoft");
-            Directory.CreateDirectory(myDocumentsDirectory);
-            var f = Path.Combine(myDocumentsDirectory, "ActivationWizard.log");
+            var logDirectory = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData), "Atalasoft");
+            Directory.CreateDirectory(logDirectory);
+            var logFile = Path.Combine(logDirectory, "ActivationWizard.log");
             // File.Create truncates any existing log, so each run keeps only its own output; the
             // stream stays open for the life of the process.
-            var stream = File.Create(f);
+            var stream = File.Create(logFile);
             var listener = new System.Diagnostics.TextWriterTraceListener(stream);
             Log.Source.Listeners.Add(listener);
         }
