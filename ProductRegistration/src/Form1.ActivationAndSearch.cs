@@ -216,8 +216,8 @@ namespace ProductRegistration {
             _diFlags = "";
             _diVersion = "";
             _ocFlags = "";
-            string email = (wizard1.Page == pageLogin ? this.txtEmail : this.txtEmail).Text;
-            string password = (wizard1.Page == pageLogin ? this.txtPassword : this.txtPassword).Text;
+            string email = txtEmail.Text;
+            string password = txtPassword.Text;
             if (!_activateClient.IsWebServiceAvailable())
             {
                 Log.LogWarning("No connection could be established to the webservice");
@@ -570,7 +570,6 @@ namespace ProductRegistration {
             string[] thisSearch = new String[_searchFolders.Count];
             _searchFolders.CopyTo(thisSearch,0);
             rootSearch.AddRange(thisSearch);
-            thisSearch = null;
             _searchFolders.Clear();
 
             while(rootSearch.Count > 0) {

@@ -259,8 +259,7 @@ namespace ProductRegistration {
                         lblInfo.Text = GlobalResources.GetString("NOEMAIL");
                     } else if (ex.Message.ToLower().IndexOf("incorrect password") > -1) {
                         Log.LogWarning("Incorrect password entered while requesting evaluation");
-                        string email =
-                            wizard1.Page == pageLogin ? txtEmail.Text : txtEmail.Text;
+                        string email = txtEmail.Text;
                         string url = "http://www.activation-portal.example/portal/emailpassword.aspx";
                         if (email.Length > 0) {
                             url += "?emailaddress=" + Uri.EscapeDataString(email);
@@ -619,7 +618,7 @@ namespace ProductRegistration {
         }
 
         private void linkRequestPassword_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) {
-            string email = wizard1.Page == pageLogin ? txtEmail.Text : txtEmail.Text;
+            string email = txtEmail.Text;
             string url = "http://www.activation-portal.example/portal/emailpassword.aspx";
             if (email.Length > 0) {
                 url += "?emailaddress=" + Uri.EscapeDataString(email);
@@ -660,15 +659,14 @@ namespace ProductRegistration {
                 case "DIPX2":
                 case "DIDX2":
                 case "DFP2":
-                    string ret1 = "DotImage";
-                    string ds1 = "";
+                    string dotImageSuffix = "";
                     // Unless nameOnly is set, the DotImage version and any DotImage flags are
                     // appended directly after "DotImage".
                     if (!nameOnly) {
-                        ds1 = _diVersion;
-                        ds1 += (_diFlags.Length > 0 ? "," + _diFlags : "");
+                        dotImageSuffix = _diVersion;
+                        dotImageSuffix += (_diFlags.Length > 0 ? "," + _diFlags : "");
                     }
-                    return ret1 + ds1;
+                    return "DotImage" + dotImageSuffix;
                 case "DTS1":
                 case "DTSX1":
                     return "DotTwain";
@@ -717,12 +715,11 @@ namespace ProductRegistration {
                     return "DotImage JPEG2000 Codec";
                 case "OCRM":
                 case "OCRXM":
-                    string ret2 = "DotImage OCR Module";
-                    string ds2 = "";
+                    string ocrSuffix = "";
                     if (!nameOnly) {
-                        ds2 = (_ocFlags.Length > 0 ? "," + _ocFlags : "");
+                        ocrSuffix = (_ocFlags.Length > 0 ? "," + _ocFlags : "");
                     }
-                    return ret2 + ds2;
+                    return "DotImage OCR Module" + ocrSuffix;
                 case "DICM":
                 case "DICXM":
                     return "DotImage DICOM Codec";
@@ -744,14 +741,13 @@ namespace ProductRegistration {
                 case "FOPX2":
                     return "DotImage Forms Processing";
                 case "WSNX2":
-                    string ret3 = "WingScan";
-                    string ds3 = "";
+                    string wingScanSuffix = "";
                     if (!nameOnly) {
                         // The flags of the DotImage entry also decide the WingScan suffix. "VRS"
                         // is appended with no separating space.
-                        ds3 = (_diFlags.Contains("VRS") ? "VRS" : "");
+                        wingScanSuffix = (_diFlags.Contains("VRS") ? "VRS" : "");
                     }
-                    return ret3 + ds3;
+                    return "WingScan" + wingScanSuffix;
             }
             return "";
         }

@@ -191,7 +191,7 @@ namespace ProductRegistration {
             evalSummaryListView.Items.Clear();
 
             foreach(string s in EvalOptions){
-                evalSummaryListView.Items.Add(new ListViewItem(s.ToString()));
+                evalSummaryListView.Items.Add(new ListViewItem(s));
             }
         }
 
